@@ -1,0 +1,26 @@
+using Android.Media;
+using Android.Content.Res;
+using Android.App;
+
+namespace GetApp
+{
+    public class AudioService : IAudio
+    {
+        public AudioService() { }
+
+        public void PlayAudioFile(string fileName)
+        {
+            MediaPlayer player = new MediaPlayer();
+            // OpenFd needs the asset stored uncompressed in the package, otherwise it throws.
+            AssetFileDescriptor fd = global::Android.App.Application.Context.Assets.OpenFd(fileName);
+            // Subscribe before Prepare so the handler is attached when Prepared is raised.
+            player.Prepared += (s, e) =>
+            {
+                player.Start();
+            };
+            player.SetDataSource(fd.FileDescriptor, fd.StartOffset, fd.Length);
+            player.Prepare();
+        }
+
+    }
+}
