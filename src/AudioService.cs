@@ -2,6 +2,8 @@ using Android.Media;
 using Android.Content.Res;
 using Android.App;
 
+[assembly: Xamarin.Forms.Dependency(typeof(GetApp.AudioService))]
+
 namespace GetApp
 {
     public class AudioService : IAudio

@@ -1,7 +1,6 @@
 using System;
 using Android.Support.V4.App;
 using Android.Content;
-using Java.Lang;
 using Android.App;
 using Xamarin.Forms;
 

@@ -1,0 +1,7 @@
+namespace GetApp
+{
+    public interface IAudio
+    {
+        void PlayAudioFile(string fileName);
+    }
+}
