@@ -11,9 +11,8 @@ namespace GetApp
 
         public CatalagoEjercicio()
         {
-            // No separator is added, so the file name is joined straight onto the folder path.
-            bd = new SQLiteConnection(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) +
-                                      "ejercicios.db3", true);
+            bd = new SQLiteConnection(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
+                                      "ejercicios.db3"), true);
             bd.CreateTable<Ejercicio>();
         }
 
@@ -39,9 +38,7 @@ namespace GetApp
                 throw new ArgumentException("La fecha solo puede ser programda de la fecha actual en adelante.");
             }
 
-            // Only the hour is compared, so on today's date any minute within the current hour is
-            // accepted: at 14:50, 14:05 passes.
-            if(ejercicio.fecha.Date == DateTime.Now.Date && ejercicio.hora.Hour < DateTime.Now.Hour) {
+            if(ejercicio.fecha.Date == DateTime.Now.Date && ejercicio.hora.TimeOfDay < DateTime.Now.TimeOfDay) {
                 throw new ArgumentException("La hora solo puede se programada de la hora actual en adelante.");
             }
 
@@ -50,8 +47,7 @@ namespace GetApp
                 throw new ArgumentException("Seleccione el ejercicio que desea realizar.");
             }
 
-            // Zero passes this check; only negative counts are rejected.
-            if (ejercicio.cantidad < 0)
+            if (ejercicio.cantidad < 1)
             {
                 throw new ArgumentException("La cantidad a realizar no es valida. Verifique que sea el fomato correcto");
             }

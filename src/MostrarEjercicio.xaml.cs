@@ -24,8 +24,8 @@ namespace GetApp
         public async void Hablar()
         {
             // Speaks the label texts, so it reads whatever the bindings have filled in by the time
-            // the page appears. Count and name are joined with no space between them.
-            await CrossTextToSpeech.Current.Speak("Porfavor comienze con sus " + lblCantidad.Text + lblEjercicio.Text);
+            // the page appears.
+            await CrossTextToSpeech.Current.Speak("Porfavor comienze con sus " + lblCantidad.Text + " " + lblEjercicio.Text);
         }
         private void ContentPage_Appearing(object sender, EventArgs e)
         {
@@ -44,8 +44,9 @@ namespace GetApp
             intent.SetAction(Intent.ActionView);
             //Cambio de manera dinamica para mandar al video correspondiente
             intent.SetData(Android.Net.Uri.Parse("https://www.youtube.com/watch?v=" + idvideo.Video(lblEjercicio.Text)));
-            // Started from the application context rather than an activity, so the intent carries
-            // no activity task to join.
+            // Started from the application context rather than an activity, so the intent needs
+            // a new task of its own.
+            intent.AddFlags(ActivityFlags.NewTask);
             Android.App.Application.Context.StartActivity(intent);
         }
 

@@ -17,6 +17,7 @@ namespace GetApp.Tests
             var navegacion = Assert.IsType<NavigationPage>(Application.Current.MainPage);
             var menu = MenuPrincipal;
             Assert.Equal(new[] { "Hoy", "Todos los dias" }, menu.Children.Select(x => x.Title));
+            Assert.True(File.Exists(Path.Combine(Documentos, "ejercicios.db3")));
 
             var catalogo = new CatalagoEjercicio();
             catalogo.Agregar(new Ejercicio { fecha = DateTime.Today, hora = DateTime.Today.AddSeconds(86399), ejercicio = "Abdominales", cantidad = 20 });

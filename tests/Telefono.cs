@@ -76,7 +76,8 @@ namespace GetApp.Tests
             Agregar(AbrirAgregar(), DateTime.Today.AddDays(1), TimeSpan.FromHours(9), ejercicio, cantidad.ToString());
             var menu = MenuPrincipal;
             var marca = Salida.Length;
-            EnUI(() => menu.FindByName<ListView>("lstEjercicios").NotifyRowTapped(Lista(menu, "lstEjercicios").IndexOf(ejercicio), null));
+            var fila = Lista(menu, "lstEjercicios").IndexOf(ejercicio);
+            EnUI(() => menu.FindByName<ListView>("lstEjercicios").NotifyRowTapped(fila, null));
             Esperar(marca, "page: MostrarEjercicio");
             return Assert.IsType<MostrarEjercicio>(Mostrada);
         }

@@ -43,8 +43,8 @@ namespace Xamarin.Forms.Platform.Android
             }
             shown = (root as NavigationPage)?.CurrentPage ?? root;
             shown.IsPlatformEnabled = true;
-            root.SendAppearing();
             Print();
+            root.SendAppearing();
         }
 
         void Navigated(object sender, NavigationEventArgs e)
@@ -54,8 +54,8 @@ namespace Xamarin.Forms.Platform.Android
             shown.SendDisappearing();
             shown = ((NavigationPage)root).CurrentPage;
             shown.IsPlatformEnabled = true;
-            shown.SendAppearing();
             Print();
+            shown.SendAppearing();
         }
 
         void Print() => Console.WriteLine("page: " + (string.IsNullOrEmpty(shown.Title) ? shown.GetType().Name : shown.Title));
