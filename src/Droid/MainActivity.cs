@@ -12,7 +12,7 @@ namespace GetApp.Droid
     /// Handling size and orientation changes here keeps the activity, and the Forms app inside it,
     /// from being recreated on rotation.
     /// </summary>
-    [Activity(Label = "GetApp", Icon = "@drawable/icon", Theme = "@style/splashcreen", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)] 
+    [Activity(Label = "GetApp", Icon = "@drawable/icon", Theme = "@style/splashcreen", MainLauncher = true, LaunchMode = LaunchMode.SingleTop, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)] 
     public class MainActivity : FormsAppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)
@@ -45,9 +45,8 @@ namespace GetApp.Droid
            // current page alone.
            if(intent.HasExtra("Abrir"))
            {
-               // Sets MainPage directly, without the NavigationPage wrapper used after finishing
-               // an exercise.
-               Xamarin.Forms.Application.Current.MainPage = new MainPage();                 
+               // Wrapped in a NavigationPage, as after finishing an exercise, so pages can be pushed.
+               Xamarin.Forms.Application.Current.MainPage = new NavigationPage(new MainPage());                 
            }
 
         }
