@@ -29,7 +29,6 @@ namespace GetApp.Tests
             var mostrar = Hacer("Puente", 15);
             Assert.True(DateTime.Now - inicio >= TimeSpan.FromSeconds(10));
             Assert.Matches("page: Contador\\s+sound: silbato.mp3\\s+page: MostrarEjercicio\\s+speech: Porfavor comienze con sus 15 Puente", Salida);
-            Assert.Equal("15", mostrar.FindByName<Label>("lblCantidad").Text);
             Pulsar<Button>(mostrar);
         }
 

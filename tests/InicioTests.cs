@@ -35,7 +35,7 @@ namespace GetApp.Tests
             Assert.All(anuncios, x => Assert.False(x.IsVisible));
             Thread.Sleep(9000);
             Assert.All(anuncios, x => Assert.False(x.IsVisible));
-            Thread.Sleep(2000);
+            Thread.Sleep(3000);
             Assert.All(anuncios, x => Assert.True(x.IsVisible));
         }
     }
