@@ -2,7 +2,6 @@
 // so instead of rendering pages it follows the page shown, raises Appearing and Disappearing as
 // the renderers do, and prints each page shown and each alert.
 using System;
-using System.ComponentModel;
 using Android.OS;
 using Xamarin.Forms.Internals;
 
@@ -36,12 +35,13 @@ namespace Xamarin.Forms.Platform.Android
             root?.SendDisappearing();
             root = page;
             root.IsPlatformEnabled = true;
+            shown = root;
             if (root is NavigationPage navigation)
             {
                 navigation.Pushed += Navigated;
                 navigation.Popped += Navigated;
+                shown = navigation.CurrentPage;
             }
-            shown = (root as NavigationPage)?.CurrentPage ?? root;
             shown.IsPlatformEnabled = true;
             Print();
             root.SendAppearing();
