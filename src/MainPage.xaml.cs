@@ -12,6 +12,8 @@ namespace GetApp
     public partial class MainPage : TabbedPage
     {
         private bool band;
+        // The alarm loop runs once for the whole app, not once per menu.
+        private static bool alarmaIniciada;
 
         /// <summary>
         /// The lists read from ce, while the alarm loop and Agregar use catalogo, a separate
@@ -26,9 +28,13 @@ namespace GetApp
         {
             InitializeComponent();
             Actualizar();
-            // Runs AlarmNotification on a thread-pool thread; its loop never exits, so that thread
-            // stays busy for the life of the app.
-            Task.Run(() => AlarmNotification());
+            // Runs AlarmNotification on a thread-pool thread, only for the first menu; its loop never
+            // exits, so that thread stays busy for the life of the app.
+            if (!alarmaIniciada)
+            {
+                alarmaIniciada = true;
+                Task.Run(() => AlarmNotification());
+            }
         }
 
         private void Actualizar()

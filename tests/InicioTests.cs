@@ -14,6 +14,9 @@ namespace GetApp.Tests
         [Fact]
         public void ElMenuMuestraLosEjerciciosDeLaBaseYLosAnunciosTras10Segundos()
         {
+            // Cada aparicion del menu vuelve a mostrar los anuncios a los 10 s: se deja pasar la de
+            // la prueba anterior.
+            Thread.Sleep(10000);
             var navegacion = Assert.IsType<NavigationPage>(Application.Current.MainPage);
             var menu = MenuPrincipal;
             Assert.Equal(new[] { "Hoy", "Todos los dias" }, menu.Children.Select(x => x.Title));

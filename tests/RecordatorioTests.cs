@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Android.App;
 using Xunit;
 using static GetApp.Tests.Telefono;
@@ -26,6 +28,14 @@ namespace GetApp.Tests
             Assert.NotSame(menu, MenuPrincipal);
             AbrirAgregar();
             EnUI(() => app.MainPage.SendBackButtonPressed());
+
+            // Con dos menus creados, el siguiente ejercicio se recuerda una sola vez.
+            hora = DateTime.Now.AddSeconds(2);
+            marca = Salida.Length;
+            new CatalagoEjercicio().Agregar(new Ejercicio { fecha = hora.Date, hora = hora, ejercicio = "Zancada lateral", cantidad = 5 });
+            Esperar(marca, "notification: GetApp: Comienza con tus Zancada lateral");
+            Thread.Sleep(1000);
+            Assert.Single(Regex.Matches(Salida.Substring(marca), "notification: "));
         }
     }
 }
