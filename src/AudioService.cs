@@ -20,7 +20,9 @@ namespace GetApp
             {
                 player.Start();
             };
+            player.Completion += (s, e) => player.Release();
             player.SetDataSource(fd.FileDescriptor, fd.StartOffset, fd.Length);
+            fd.Close();
             player.Prepare();
         }
 

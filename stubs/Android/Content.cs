@@ -121,5 +121,7 @@ namespace Android.Content.Res
         public FileStream FileDescriptor { get; set; }
         public long StartOffset { get; set; }
         public long Length { get; set; }
+
+        public void Close() => FileDescriptor.Dispose();
     }
 }

@@ -68,6 +68,15 @@ namespace Android.Media
 
         public void Prepare() => Prepared?.Invoke(this, EventArgs.Empty);
 
-        public void Start() => Console.WriteLine("sound: " + source);
+        // Nothing is really played, so the sound is over as soon as it is printed.
+        public event EventHandler Completion;
+
+        public void Start()
+        {
+            Console.WriteLine("sound: " + source);
+            Completion?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Release() => source = null;
     }
 }
