@@ -30,8 +30,7 @@ namespace GetApp
 				if(lblCountdown.Text=="0"){
 
 							Xamarin.Forms.DependencyService.Get<IAudio>().PlayAudioFile("silbato.mp3");
-					Ejercicio s = this.BindingContext as Ejercicio;
-					mej.BindingContext = s;
+					mej.BindingContext = this.BindingContext as Ejercicio;
 					Xamarin.Forms.Application.Current.MainPage = new NavigationPage(mej);
 								
 				}
@@ -46,9 +45,6 @@ namespace GetApp
 			timer.Interval = 1000;
 			timer.Elapsed += Timer_Elapsed;
 			timer.Start ();
-
-			string cadena;
-			cadena = lblPreparate.Text + lblComienzas.Text;
 		}
 
 		void ContentPage_Disappearing (object sender, System.EventArgs e)

@@ -34,7 +34,7 @@ namespace GetApp.Droid
                 .SetContentText("Comienza con tus " + msg)//Atraer el nombre del ejercicio
                 .SetAutoCancel(true)
                 .SetContentIntent(pintent);
-                NotificationManager notificationManager = (NotificationManager)NotificationManager.FromContext(context);
+                NotificationManager notificationManager = NotificationManager.FromContext(context);
                 // The id comes from the clock ticks cast to int, so each notification normally
                 // gets its own id and does not replace earlier ones; the cast keeps only the low
                 // 32 bits, which may be negative.
