@@ -27,7 +27,6 @@ namespace GetApp.Droid
 
             
             // Google AdMobs Initialize
-            MobileAds.Initialize(ApplicationContext, "ca-app-pub-0000000000000000~0000000000" );
             MobileAds.Initialize(ApplicationContext, "ca-app-pub-0000000000000000~0000000000");
 
             // Forms must be initialised before LoadApplication creates App and its pages.
