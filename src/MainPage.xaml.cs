@@ -84,9 +84,8 @@ namespace GetApp
                     if (band == true)
                     {
                         intent.PutExtra("ejercicio", selector.ejercicio);
-                        DateTimeOffset julianStart = new DateTimeOffset(1970, 1, 1, 0, 0, 0, TimeSpan.Zero);
                         DateTimeOffset phoneDate = new DateTimeOffset(selector.fecha.Year, selector.fecha.Month, selector.fecha.Day, selector.hora.Hour, selector.hora.Minute, selector.hora.Second, DateTimeOffset.Now.Offset);
-                        var utcDiff = phoneDate.Subtract(julianStart);
+                        var utcDiff = phoneDate.Subtract(DateTimeOffset.UnixEpoch);
                         var utcDiffInMs = (long)utcDiff.TotalMilliseconds;
                         // Taking the request code from the current ticks, truncated to int, gives
                         // each PendingIntent its own code.
