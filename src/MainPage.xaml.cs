@@ -85,8 +85,7 @@ namespace GetApp
                     {
                         intent.PutExtra("ejercicio", selector.ejercicio);
                         DateTimeOffset phoneDate = new DateTimeOffset(selector.fecha.Year, selector.fecha.Month, selector.fecha.Day, selector.hora.Hour, selector.hora.Minute, selector.hora.Second, DateTimeOffset.Now.Offset);
-                        var utcDiff = phoneDate.Subtract(DateTimeOffset.UnixEpoch);
-                        var utcDiffInMs = (long)utcDiff.TotalMilliseconds;
+                        var utcDiffInMs = phoneDate.ToUnixTimeMilliseconds();
                         // Taking the request code from the current ticks, truncated to int, gives
                         // each PendingIntent its own code.
                         var pendingIntent = PendingIntent.GetBroadcast(contexto, (int)DateTime.Now.Ticks, intent, PendingIntentFlags.OneShot);
